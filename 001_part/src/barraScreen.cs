@@ -46,8 +46,8 @@ public class barraScreen : MonoBehaviour
 
 		//texto
 		
-		((((transform.GetChild(2).GetComponent(typeof(GUIText)))as GUIText)).fontSize = ((int)FontScale(4.5f)));
-		((((transform.GetChild(2).GetComponent(typeof(GUIText)))as GUIText)).pixelOffset = new Vector2(PosX(1), PosY(3)));
+		(((transform.GetChild(2).GetComponent(typeof(GUIText)))as GUIText)).fontSize = ((int)FontScale(4.5f));
+		(((transform.GetChild(2).GetComponent(typeof(GUIText)))as GUIText)).pixelOffset = new Vector2(PosX(1), PosY(3));
 				
 	}
 	/// <summary>
