@@ -226,6 +226,7 @@ public class Trabajos : Juego
 		Assert.Equal(new[] { 1, 0, 0 }, new[] { Z.Refugio, Z.getItem(20), Z.getItem(21) });
 		Assert.Equal("YA DISPONIBLE", O("ORefugio").GetComponent<GUIText>().text);
 		Continuar();
+		Assert.Equal(1, Z.Tiempo);
 		Assert.True(O("menu_refugio").activeSelf);
 		Orden("clic ORefugio");
 		Assert.False(O("bp").activeSelf);

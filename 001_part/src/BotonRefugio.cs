@@ -36,7 +36,7 @@ public class BotonRefugio : MonoBehaviour
 				{	
 					(v.GetComponent(typeof(z)) as z).PlayClipAt((v.GetComponent(typeof(z)) as z).sElaborar);			
 					(bp.GetComponent(typeof(bps)) as bps).texto_progreso = "Construyendo refugio...";
-					(bp.GetComponent(typeof(bps)) as bps).time = 0.25f;					
+					(bp.GetComponent(typeof(bps)) as bps).time = 1;					
 					(bp.GetComponent(typeof(bps)) as bps).texto_time = "1 hora";
 					(bp.GetComponent(typeof(bps)) as bps).texto_terminar = "Has construido el refugio. Esto ayudara mantener el calor corporal.";
 					(bp.GetComponent(typeof(bps)) as bps).titulo = "Refugio";
