@@ -73,7 +73,6 @@ namespace UnityEngine
 			cargar = false;
 			objetos.Clear();
 			porDestruir.Clear();
-			GUI.skin = null;
 			nivel0();
 		}
 
