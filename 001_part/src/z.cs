@@ -74,9 +74,9 @@ public class z : MonoBehaviour
 	//Partida nueva: los objetos iniciales del catalogo (Size)
 	public void itemsIniciales()
 	{
-		for (int i = 1; i < filas().Length; i++)
-			if (int.Parse(filas()[i].Split('\t')[3]) > 0)
-				addItem(int.Parse(filas()[i].Split('\t')[0]), int.Parse(filas()[i].Split('\t')[3]));
+		foreach (string fila in filas())
+			if (int.TryParse(fila.Split('\t')[3], out int cant) && cant > 0)
+				addItem(int.Parse(fila.Split('\t')[0]), cant);
 	}
 
 	private GameObject buscar(int codigo)
