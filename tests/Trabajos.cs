@@ -338,6 +338,25 @@ public class Trabajos : Juego
 	}
 
 	[Fact]
+	public void J16_InventarioBeberComerLimpiar()
+	{
+		Jugar();
+		Z.Bagua = 50;
+		Z.Benergia = 1000;
+		Z.addItem(1, 1);
+		Z.addItem(5, 1);
+		Z.addItem(9, 1);
+		Orden("clic Mochila", "boton Agua potable", "boton Beber");
+		Assert.Equal(new[] { 75, 0, 3 }, new[] { Z.Bagua, Z.getItem(1), Z.getItem(15) });
+		Orden("boton Carne asada", "boton Comer");
+		Assert.Equal(new[] { 1400, 0 }, new[] { Z.Benergia, Z.getItem(5) });
+		Orden("boton Conejo", "boton Limpiar");
+		Assert.Equal(new[] { 0, 1 }, new[] { Z.getItem(9), Z.getItem(3) });
+		Orden("boton Carne cruda");
+		Assert.False(Visto("<< Limpiar >>") || Visto("<< Comer >>"));
+	}
+
+	[Fact]
 	public void J17_PausaSiGuardaYNoVuelve()
 	{
 		Jugar();
