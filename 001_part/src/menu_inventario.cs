@@ -64,15 +64,14 @@ public class menu_inventario : MonoBehaviour
 				v.GetComponent<z>().addItem(15,1);
 				v.GetComponent<z>().addItem(Cod,-1);
 			}
-			// Usos: codigo, boton, sonido, barra que sube, cuanto, objeto que queda (-1 ninguno)
-			object[,] usos = new object[,] { {1, "<< Beber >>", v.GetComponent<z>().sAgua, "Agua", 25, 15}, {5, "<< Comer >>", v.GetComponent<z>().sMenu01, "Energia", 400, -1},
-				{9, "<< Limpiar >>", v.GetComponent<z>().sElaborar, "", 0, 3}, {10, "<< Limpiar >>", v.GetComponent<z>().sElaborar, "", 0, 3},
-				{11, "<< Limpiar >>", v.GetComponent<z>().sElaborar, "", 0, 3}, {12, "<< Limpiar >>", v.GetComponent<z>().sElaborar, "", 0, 3} };
+			// Usos: codigos desde y hasta, boton, sonido, barra que sube, cuanto, objeto que queda (-1 ninguno)
+			object[,] usos = new object[,] { {1, 1, "<< Beber >>", v.GetComponent<z>().sAgua, "Agua", 25, 15}, {5, 5, "<< Comer >>", v.GetComponent<z>().sMenu01, "Energia", 400, -1},
+				{9, 12, "<< Limpiar >>", v.GetComponent<z>().sElaborar, "", 0, 3} };
 			for(int i=0;i<usos.GetLength(0);i++)  {
-				if(Cod==(int)usos[i,0] && v.GetComponent<z>().getItem(Cod)>0 && GUI.Button (new Rect(PosX(50),PosY(88),PosX(40),PosY(10)), (string)usos[i,1] ))  {
-					v.GetComponent<z>().PlayClipAt((AudioClip)usos[i,2]);
-					v.GetComponent<z>().barraAdd((string)usos[i,3],(int)usos[i,4]);
-					if((int)usos[i,5]!=-1) v.GetComponent<z>().addItem((int)usos[i,5],1);
+				if(Cod>=(int)usos[i,0] && Cod<=(int)usos[i,1] && v.GetComponent<z>().getItem(Cod)>0 && GUI.Button (new Rect(PosX(50),PosY(88),PosX(40),PosY(10)), (string)usos[i,2] ))  {
+					v.GetComponent<z>().PlayClipAt((AudioClip)usos[i,3]);
+					v.GetComponent<z>().barraAdd((string)usos[i,4],(int)usos[i,5]);
+					if((int)usos[i,6]!=-1) v.GetComponent<z>().addItem((int)usos[i,6],1);
 					v.GetComponent<z>().addItem(Cod,-1);
 				}
 			}
