@@ -116,7 +116,7 @@ public static class Escena
 		inicio.v = v; inicio.Creditos = Creditos;
 		inicio.Siguiente1 = Acciones; inicio.Siguiente2 = Barras; inicio.Siguiente3 = Estadisticas;
 		Share compartir = Boton("Compartir", Inicio, "Compartir").AddComponent<Share>();
-		compartir.title = "Perdido en el bosque";
+		compartir.title = "Compartir";
 		compartir.content = "Estoy a 80 Km de la civilización. ¿Podrás llegar?";
 		progreso.Inicio = Inicio;
 

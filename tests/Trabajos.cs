@@ -450,6 +450,6 @@ public class Trabajos : Juego
 		System.Console.SetOut(salida);
 		Orden("clic Compartir");
 		System.Console.SetOut(new StreamWriter(System.Console.OpenStandardOutput()) { AutoFlush = true });
-		Assert.Contains("(android com.ari.tool.UnityAndroidTool.share(Perdido en el bosque, , Estoy a 80 Km", salida.ToString());
+		Assert.Contains("(android com.ari.tool.UnityAndroidTool.share(Compartir, , Estoy a 80 Km", salida.ToString());
 	}
 }
