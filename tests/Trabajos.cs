@@ -145,8 +145,12 @@ public class Trabajos : Juego
 		Assert.Equal(new[] { 0, 1 }, new[] { Z.TrampaLazo, Z.Trampa4Time });
 		Assert.StartsWith("La Trampas de Lazo ha capturado algo.", Bp.texto_informar);
 		Assert.True(O("bp").activeSelf);
-		Random.InitState(1);
 		Orden("boton Continuar");
+		Assert.Equal(new[] { 1, 1 }, new[] { (int)Z.Tiempo, Z.Trampa4Time });
+		Assert.False(O("bp").activeSelf);
+		Clic("BuscarMadera");
+		Random.InitState(1);
+		Continuar();
 		Assert.Equal(2, Z.getItem(9));
 		Assert.StartsWith("La Trampas Cuatro(4)", Bp.texto_informar);
 	}
@@ -293,13 +297,13 @@ public class Trabajos : Juego
 	public void J15_TrampasInstalarYDesinstalar()
 	{
 		Jugar();
-		Z.addItem(29, 1);
+		Z.addItem(29, 2);
 		Orden("clic Trampas", "boton Trampa de lazo", "boton INSTALAR");
-		Assert.Equal(new[] { 1, 0 }, new[] { Z.TrampaLazo, Z.getItem(29) });
+		Assert.Equal(new[] { 1, 1 }, new[] { Z.TrampaLazo, Z.getItem(29) });
 		Assert.InRange(Z.TrampaLazoTime, 1, 4);
 		Continuar();
 		Orden("boton Trampa de lazo", "boton DESINSTALAR");
-		Assert.Equal(new[] { 0, 1 }, new[] { Z.TrampaLazo, Z.getItem(29) });
+		Assert.Equal(new[] { 0, 2 }, new[] { Z.TrampaLazo, Z.getItem(29) });
 		Continuar();
 		Orden("boton Trampa cuatro");
 		Assert.True(Visto("** NO DISPONIBLE **"));

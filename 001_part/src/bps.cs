@@ -98,10 +98,15 @@ public class bps : MonoBehaviour
             if (GUI.Button(new Rect(PosX(25), PosY(75), PosX(50), PosY(15)), "<< Continuar >>"))
             {
                 ((z)v.GetComponent(typeof(z))).PlayClipAt(((z)v.GetComponent(typeof(z))).sMenu01);
+                // Fin as it stood before this press, so a death on this same press does not reload.
+                int finPrevio = Fin;
                 // Trap timers are not advanced when the action itself is a trap.
                 if ((titulo != "Trampa"))
                 {
                     Aleatorio = UnityEngine.Random.Range(0f, 1f);
+                    // An earlier trap message is cleared first; a catch on this press sets its own.
+                    texto_informar = string.Empty;
+                    abrir = 0;
                     // Only one trap is checked per press, in the order lazo, cuatro, pez. A later
                     // trap's timer does not run while an earlier one is active.
                     if ((((z)v.GetComponent(typeof(z))).TrampaLazo == 1))
@@ -210,6 +215,8 @@ public class bps : MonoBehaviour
                         ((z)v.GetComponent(typeof(z))).FuegoTime = 0;
                     }
                 }
+                // The time is applied once; pressing continue on a message that follows adds none.
+                time = 0;
                 if ((((z)v.GetComponent(typeof(z))).Benergia <= 0))
                 {
                     // The first press after a death only shows the message and sets Fin. The next
@@ -266,7 +273,7 @@ public class bps : MonoBehaviour
                 // from the same press. This path reloads without deleting PlayerPrefs.
                 if ((((z)v.GetComponent(typeof(z))).Distancia <= 0))
                 {
-                    if ((Fin == 1))
+                    if ((finPrevio == 1))
                     {
                         Application.LoadLevel(0);
                     }

@@ -98,9 +98,10 @@ public class menu_trampa : MonoBehaviour
 			
 			GUI.Label(new Rect(PosX(5),PosY(60),PosX(40),PosY(10)),v.GetComponent<z>().itemInf(Cod,"Nombre"));
 			GUI.Label(new Rect(PosX(5),PosY(70),PosX(40),PosY(25)),v.GetComponent<z>().itemInf(Cod,"Desc"));
-			// With at least one trap in inventory, installing is offered. With none, the panel
-			// shows removal for a trap that is already placed, or "not available".
-			if(v.GetComponent<z>().getItem(Cod)>0)  {	
+			// With at least one trap in inventory and none of its kind placed, installing is offered.
+			// Otherwise the panel shows removal for a trap that is already placed, or "not available".
+			int puesta = (Cod==29) ? v.GetComponent<z>().TrampaLazo : (Cod==30) ? v.GetComponent<z>().Trampa4 : v.GetComponent<z>().TrampaPez;
+			if(v.GetComponent<z>().getItem(Cod)>0 && puesta==0)  {	
 				if (GUI.Button (new Rect(PosX(50),PosY(60),PosX(40),PosY(10)), "<< INSTALAR >>" ))  {
 					switch(Cod)  {
 						// Random.Range with int arguments excludes the maximum. The snare timer is
