@@ -14,8 +14,9 @@ public class Share : MonoBehaviour
     // Use this for initialization
     private void Start()
     {
-        //初始化 JavaClass
-        sharePluginClass = new AndroidJavaClass("com.ari.tool.UnityAndroidTool");
+        //初始化 JavaClass, once for every Share
+        if (sharePluginClass == null)
+            sharePluginClass = new AndroidJavaClass("com.ari.tool.UnityAndroidTool");
 
     }
 	
