@@ -104,7 +104,8 @@ public class bps : MonoBehaviour
                 if ((titulo != "Trampa"))
                 {
                     Aleatorio = UnityEngine.Random.Range(0f, 1f);
-                    // An earlier trap message is cleared first; a catch on this press sets its own.
+                    // Any earlier message is cleared first. A catch on this press sets its own,
+                    // and with none the screen may close below.
                     texto_informar = string.Empty;
                     abrir = 0;
                     // Only one trap is checked per press, in the order lazo, cuatro, pez. A later
@@ -173,13 +174,6 @@ public class bps : MonoBehaviour
                                     texto_informar = "La trampas Pez ha capturado algo.\nSe ha agregado al inventario.";
                                     abrir = 1;
                                 }
-                            }
-                            else
-                            {
-                                // No trap fired, so any earlier message is cleared and the screen
-                                // may close below.
-                                texto_informar = string.Empty;
-                                abrir = 0;
                             }
                         }
                     }
