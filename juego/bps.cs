@@ -1,7 +1,5 @@
-using Boo.Lang.Runtime;
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Timed progress screen for one action. The bar fills, "Continuar" applies the elapsed time to
@@ -223,9 +221,9 @@ public class bps : MonoBehaviour
                     texto_informar = "Muerte por DESNUTRICIÓN.";
                     // Days are Tiempo / 24 truncated, so Tiempo 50 shows 2 days. Distance shown is
                     // 80 minus the remaining Distancia, so Distancia 30 shows 50 Km.
-                    texto_informar = RuntimeServices.op_Addition(texto_informar, RuntimeServices.op_Addition(RuntimeServices.op_Addition("\nTiempo de supervivencia: ", UnityBuiltins.parseInt((((z)v.GetComponent(typeof(z))).Tiempo / 24))), " dias"));
-                    texto_informar = RuntimeServices.op_Addition(texto_informar, RuntimeServices.op_Addition(RuntimeServices.op_Addition("\nDistancia recorrida: ", (80 - ((z)v.GetComponent(typeof(z))).Distancia)), " Km"));
-                    texto_informar = RuntimeServices.op_Addition(texto_informar, "\nVuelve a intentarlo.");
+                    texto_informar += "\nTiempo de supervivencia: " + (int)(((z)v.GetComponent(typeof(z))).Tiempo / 24) + " dias";
+                    texto_informar += "\nDistancia recorrida: " + (80 - ((z)v.GetComponent(typeof(z))).Distancia) + " Km";
+                    texto_informar += "\nVuelve a intentarlo.";
                     Fin = 1;
                     abrir = 1;
                 }
@@ -239,9 +237,9 @@ public class bps : MonoBehaviour
                             Application.LoadLevel(0);
                         }
                         texto_informar = "Muerte por DESHIDRATACIÓN.";
-                        texto_informar = RuntimeServices.op_Addition(texto_informar, RuntimeServices.op_Addition(RuntimeServices.op_Addition("\nTiempo de supervivencia: ", UnityBuiltins.parseInt((((z)v.GetComponent(typeof(z))).Tiempo / 24))), " dias"));
-                        texto_informar = RuntimeServices.op_Addition(texto_informar, RuntimeServices.op_Addition(RuntimeServices.op_Addition("\nDistancia recorrida: ", (80 - ((z)v.GetComponent(typeof(z))).Distancia)), " Km"));
-                        texto_informar = RuntimeServices.op_Addition(texto_informar, "\nVuelve a intentarlo.");
+                        texto_informar += "\nTiempo de supervivencia: " + (int)(((z)v.GetComponent(typeof(z))).Tiempo / 24) + " dias";
+                        texto_informar += "\nDistancia recorrida: " + (80 - ((z)v.GetComponent(typeof(z))).Distancia) + " Km";
+                        texto_informar += "\nVuelve a intentarlo.";
                         Fin = 1;
                         abrir = 1;
                     }
@@ -255,9 +253,9 @@ public class bps : MonoBehaviour
                                 Application.LoadLevel(0);
                             }
                             texto_informar = "Muerte por HIPOTERMIA.";
-                            texto_informar = RuntimeServices.op_Addition(texto_informar, RuntimeServices.op_Addition(RuntimeServices.op_Addition("\nTiempo de supervivencia: ", UnityBuiltins.parseInt((((z)v.GetComponent(typeof(z))).Tiempo / 24))), " dias"));
-                            texto_informar = RuntimeServices.op_Addition(texto_informar, RuntimeServices.op_Addition(RuntimeServices.op_Addition("\nDistancia recorrida: ", (80 - ((z)v.GetComponent(typeof(z))).Distancia)), " Km"));
-                            texto_informar = RuntimeServices.op_Addition(texto_informar, "\nVuelve a intentarlo.");
+                            texto_informar += "\nTiempo de supervivencia: " + (int)(((z)v.GetComponent(typeof(z))).Tiempo / 24) + " dias";
+                            texto_informar += "\nDistancia recorrida: " + (80 - ((z)v.GetComponent(typeof(z))).Distancia) + " Km";
+                            texto_informar += "\nVuelve a intentarlo.";
                             Fin = 1;
                             abrir = 1;
                         }
@@ -271,10 +269,10 @@ public class bps : MonoBehaviour
                     {
                         Application.LoadLevel(0);
                     }
-                    texto_informar = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Despues de ", UnityBuiltins.parseInt((((z)v.GetComponent(typeof(z))).Tiempo / 24))), " DIAS de arduo viaje, ");
-                    texto_informar = RuntimeServices.op_Addition(texto_informar, "has llegado a la seguridad de la civilización. Bien Hecho!");
-                    texto_informar = RuntimeServices.op_Addition(texto_informar, "\nEl reto es lograrlo en el menor tiempo posible.");
-                    texto_informar = RuntimeServices.op_Addition(texto_informar, "\n**Gracias por jugar**");
+                    texto_informar = "Despues de " + (int)(((z)v.GetComponent(typeof(z))).Tiempo / 24) + " DIAS de arduo viaje, ";
+                    texto_informar += "has llegado a la seguridad de la civilización. Bien Hecho!";
+                    texto_informar += "\nEl reto es lograrlo en el menor tiempo posible.";
+                    texto_informar += "\n**Gracias por jugar**";
                     Fin = 1;
                     abrir = 1;
                 }

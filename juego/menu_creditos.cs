@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using System;
 using UnityEngine;
 
@@ -28,13 +27,13 @@ public class menu_creditos : MonoBehaviour
         int x = 55;
         string txtObjetivo = string.Empty;
         txtObjetivo = "***SURVIVAL WAY (2016)****\n\n";
-        txtObjetivo = RuntimeServices.op_Addition(txtObjetivo, "Desarrollado por:\nMARTIN ROJAS VEGA\n");
-        txtObjetivo = RuntimeServices.op_Addition(txtObjetivo, "PAIS - CIUDAD (REGION)\n");
-        txtObjetivo = RuntimeServices.op_Addition(txtObjetivo, "Contacto: contacto@autor.example\n");
-        txtObjetivo = RuntimeServices.op_Addition(txtObjetivo, "Descargado de: Google Play Store\n\n");
-        txtObjetivo = RuntimeServices.op_Addition(txtObjetivo, "AGRADECIMIENTOS:\n");
-        txtObjetivo = RuntimeServices.op_Addition(txtObjetivo, "Sonidos: soundjay.com\n");
-        txtObjetivo = RuntimeServices.op_Addition(txtObjetivo, "Fuente DadHand: freefontspro.com/es/3562/dadhand-font.ttf\n");
+        txtObjetivo += "Desarrollado por:\nMARTIN ROJAS VEGA\n";
+        txtObjetivo += "PAIS - CIUDAD (REGION)\n";
+        txtObjetivo += "Contacto: contacto@autor.example\n";
+        txtObjetivo += "Descargado de: Google Play Store\n\n";
+        txtObjetivo += "AGRADECIMIENTOS:\n";
+        txtObjetivo += "Sonidos: soundjay.com\n";
+        txtObjetivo += "Fuente DadHand: freefontspro.com/es/3562/dadhand-font.ttf\n";
         GUI.Label(new Rect(PosX(5), PosY(y0), PosX(90), PosY(95)), txtObjetivo);
         if (GUI.Button(new Rect(PosX(65), PosY(90), PosX(40), PosY(10)), "Volver al inicio..."))
         {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityScript.Lang;
 
 [System.Serializable]
 public class menu_estadisticas : MonoBehaviour
@@ -37,9 +36,9 @@ public class menu_estadisticas : MonoBehaviour
 		// Tiempo is in hours. The day count truncates, so 47 hours shows "1 dia" and 48 hours
 		// shows "2 dias". Anything under 24 shows 0 with the singular label.
 		if (v.GetComponent<z>().Tiempo>=48)
-			GUI.Label (new Rect(PosX(1), PosY(75), PosX(30), PosY(10)), "Tiempo: " + UnityBuiltins.parseInt(v.GetComponent<z>().Tiempo/24f) + " dias");
+			GUI.Label (new Rect(PosX(1), PosY(75), PosX(30), PosY(10)), "Tiempo: " + (int)(v.GetComponent<z>().Tiempo/24f) + " dias");
 		else
-			GUI.Label (new Rect(PosX(1), PosY(75), PosX(30), PosY(10)), "Tiempo: " + UnityBuiltins.parseInt(v.GetComponent<z>().Tiempo/24f) + " dia");
+			GUI.Label (new Rect(PosX(1), PosY(75), PosX(30), PosY(10)), "Tiempo: " + (int)(v.GetComponent<z>().Tiempo/24f) + " dia");
 
 		GUI.Label (new Rect(PosX(1), PosY(85), PosX(30), PosY(10)), v.GetComponent<z>().Distancia + " Km de la civilización");
 	}

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityScript.Lang;
 
 [System.Serializable]
 public class menu_fuego : MonoBehaviour
@@ -28,7 +27,7 @@ public class menu_fuego : MonoBehaviour
 
 		int R = 0;
 		// Each row holds item code, attempt time in hours, and success probability. Codes are
-		// stored as floats, so they are parsed back to int for itemInf and addItem.
+		// stored as floats, so they are cast back to int for itemInf and addItem.
 		float[,] menu = new float[,] { {24, 0.25f, 0.95f}, {25, 0.25f, 0.9f}, {26, 1, 0.7f}, {27, 0.5f, 0.75f} };
 		// top moves down by tam after every row, whether it drew a button or a greyed-out label,
 		// so each row keeps a fixed slot.
@@ -46,7 +45,7 @@ public class menu_fuego : MonoBehaviour
 				if (v.GetComponent<z>().getItem(menu[R,0])>0)
 				{
 					GUI.skin.label.normal.textColor = new Color32(255,200,0,255);
-					if (GUI.Button (new Rect(PosX(30), PosY(top), PosX(55), PosY(tam)), "* Usar " + v.GetComponent<z>().itemInf(UnityBuiltins.parseInt(menu[R,0]),"Nombre") + "\n(" + v.GetComponent<z>().getItem(menu[R,0]) + " disponibles) " + v.GetComponent<z>().TiempoHM(menu[R,1])))
+					if (GUI.Button (new Rect(PosX(30), PosY(top), PosX(55), PosY(tam)), "* Usar " + v.GetComponent<z>().itemInf((int)menu[R,0],"Nombre") + "\n(" + v.GetComponent<z>().getItem(menu[R,0]) + " disponibles) " + v.GetComponent<z>().TiempoHM(menu[R,1])))
 					{
 						v.GetComponent<z>().PlayClipAt (v.GetComponent<z>().sFosforos);
 						bp.GetComponent<bps>().texto_progreso = "Intentando encender fuego...";
@@ -54,7 +53,7 @@ public class menu_fuego : MonoBehaviour
 						bp.GetComponent<bps>().texto_time = v.GetComponent<z>().TiempoHM(menu[R,1]);
 						// One tinder item is used up before the roll, so a failed attempt still
 						// costs it.
-						v.GetComponent<z>().addItem(UnityBuiltins.parseInt(menu[R,0]),-1);
+						v.GetComponent<z>().addItem((int)menu[R,0],-1);
 						
 						rnd = Random.Range(0f,1f);
 						
@@ -85,7 +84,7 @@ public class menu_fuego : MonoBehaviour
 				else
 				{
 					GUI.skin.label.normal.textColor = new Color32(100,100,100,255);
-					GUI.Label (new Rect(PosX(30), PosY(top), PosX(55), PosY(tam)), "* " + v.GetComponent<z>().itemInf(UnityBuiltins.parseInt(menu[R,0]),"Nombre") + "\n(No disponible)");
+					GUI.Label (new Rect(PosX(30), PosY(top), PosX(55), PosY(tam)), "* " + v.GetComponent<z>().itemInf((int)menu[R,0],"Nombre") + "\n(No disponible)");
 				}
 				top+= tam;
 			}

@@ -1,5 +1,5 @@
-// Stand-in for Unity's immediate GUI and for the frame loop that Unity runs, plus the UnityScript
-// runtime that the scripts converted from UnityScript call: Unity isn't on these machines.
+// Stand-in for Unity's immediate GUI and for the frame loop that Unity runs: Unity isn't on these
+// machines.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -120,21 +120,5 @@ namespace UnityEngine
 
 		// El boton cuyo texto contiene este devuelve true en el proximo fotograma.
 		public static void Pulsar(string texto) { GUI.pulsado = texto; }
-	}
-}
-
-namespace Boo.Lang.Runtime
-{
-	public static class RuntimeServices
-	{
-		public static string op_Addition(object lhs, object rhs) { return string.Concat(lhs, rhs); }
-	}
-}
-
-namespace UnityScript.Lang
-{
-	public static class UnityBuiltins
-	{
-		public static int parseInt(float value) { return (int)value; }
 	}
 }
