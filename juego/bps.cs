@@ -77,10 +77,8 @@ public class bps : MonoBehaviour
         else
         {
             GUI.Label(new Rect(PosX(5), PosY(y0), PosX(90), PosY(40)), texto_informar);
-            int x = 0;
             Rect cambio = ((GUITexture)barraColor.GetComponent(typeof(GUITexture))).pixelInset;
-            float width;
-            cambio.width = (width = x);
+            cambio.width = 0;
             ((GUITexture)barraColor.GetComponent(typeof(GUITexture))).pixelInset = cambio;
             ((GUIText)barraNombre.GetComponent(typeof(GUIText))).guiText.text = "...";
             pasar = 1;
@@ -280,10 +278,8 @@ public class bps : MonoBehaviour
                 // first so the next opening starts empty.
                 if ((abrir == 0))
                 {
-                    int x = 0;
                     Rect cambio = ((GUITexture)barraColor.GetComponent(typeof(GUITexture))).pixelInset;
-                    float width;
-                    cambio.width = (width = x);
+                    cambio.width = 0;
                     ((GUITexture)barraColor.GetComponent(typeof(GUITexture))).pixelInset = cambio;
                     ((GUIText)barraNombre.GetComponent(typeof(GUIText))).guiText.text = string.Empty;
                     gameObject.SetActive(false);
@@ -320,10 +316,8 @@ public class bps : MonoBehaviour
                 bar = (bar + 2);
                 nextTime = (nextTime + rateTime);
             }
-            int x = bar;
             Rect cambio = ((GUITexture)barraColor.GetComponent(typeof(GUITexture))).pixelInset;
-            float width;
-            cambio.width = (width = x);
+            cambio.width = bar;
             ((GUITexture)barraColor.GetComponent(typeof(GUITexture))).pixelInset = cambio;
             // More than 250 is reached after 126 steps (252 px), about 1.9 s.
             if ((bar > 250))

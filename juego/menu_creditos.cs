@@ -24,7 +24,6 @@ public class menu_creditos : MonoBehaviour
         GUI.skin.label.normal.textColor = new Color32(255, 200, 0, 255);
         GUI.skin.label.alignment = TextAnchor.UpperLeft;
         int y0 = 10;
-        int x = 55;
         string txtObjetivo = string.Empty;
         txtObjetivo = "***SURVIVAL WAY (2016)****\n\n";
         txtObjetivo += "Desarrollado por:\nMARTIN ROJAS VEGA\n";
@@ -75,21 +74,17 @@ public class menu_creditos : MonoBehaviour
         int pY = (int)((alto / 2) - ((alto * Y) / 100));
         float factorAncho = ((ancho * 0.04f) * 0.9f);
         Rect cambio = ((GUITexture)UnityEngine.GameObject.Find(Nombre).GetComponent(typeof(GUITexture))).pixelInset;
-        float width;
-        cambio.width = (width = factorAncho);
+        cambio.width = factorAncho;
         ((GUITexture)UnityEngine.GameObject.Find(Nombre).GetComponent(typeof(GUITexture))).pixelInset = cambio;
         float factorAltor = ((alto * 0.04f) * 1.6f);
         Rect cambio2 = ((GUITexture)UnityEngine.GameObject.Find(Nombre).GetComponent(typeof(GUITexture))).pixelInset;
-        float height;
-        cambio2.height = (height = factorAltor);
+        cambio2.height = factorAltor;
         ((GUITexture)UnityEngine.GameObject.Find(Nombre).GetComponent(typeof(GUITexture))).pixelInset = cambio2;
         Rect cambio3 = ((GUITexture)UnityEngine.GameObject.Find(Nombre).GetComponent(typeof(GUITexture))).pixelInset;
-        float xx;
-        cambio3.x = (xx = (pX - (ancho * 0.02f)));
+        cambio3.x = pX - ancho * 0.02f;
         ((GUITexture)UnityEngine.GameObject.Find(Nombre).GetComponent(typeof(GUITexture))).pixelInset = cambio3;
         Rect cambio4 = ((GUITexture)UnityEngine.GameObject.Find(Nombre).GetComponent(typeof(GUITexture))).pixelInset;
-        float y0;
-        cambio4.y = (y0 = (pY - (ancho * 0.02f)));
+        cambio4.y = pY - ancho * 0.02f;
         ((GUITexture)UnityEngine.GameObject.Find(Nombre).GetComponent(typeof(GUITexture))).pixelInset = cambio4;
     }
 
@@ -104,23 +99,19 @@ public class menu_creditos : MonoBehaviour
         // For example, ancho 1280 and SS 10 give 72 px.
         float factorAncho = (((ancho * SS) * 0.5625f) / 100);
         Rect cambio = ((GUITexture)UnityEngine.GameObject.Find(Nombre).GetComponent(typeof(GUITexture))).pixelInset;
-        float width;
-        cambio.width = (width = factorAncho);
+        cambio.width = factorAncho;
         ((GUITexture)UnityEngine.GameObject.Find(Nombre).GetComponent(typeof(GUITexture))).pixelInset = cambio;
         float factorAltor = ((alto * SS) / 100);
         Rect cambio2 = ((GUITexture)UnityEngine.GameObject.Find(Nombre).GetComponent(typeof(GUITexture))).pixelInset;
-        float height;
-        cambio2.height = (height = factorAltor);
+        cambio2.height = factorAltor;
         ((GUITexture)UnityEngine.GameObject.Find(Nombre).GetComponent(typeof(GUITexture))).pixelInset = cambio2;
         float tmpX = (-((ancho * SS) * 0.5625f) / 100) / 2f;
         Rect cambio3 = ((GUITexture)UnityEngine.GameObject.Find(Nombre).GetComponent(typeof(GUITexture))).pixelInset;
-        float xx;
-        cambio3.x = (xx = tmpX);
+        cambio3.x = tmpX;
         ((GUITexture)UnityEngine.GameObject.Find(Nombre).GetComponent(typeof(GUITexture))).pixelInset = cambio3;
         float tmpY = (-((alto * SS) / 100)) / 2f;
         Rect cambio4 = ((GUITexture)UnityEngine.GameObject.Find(Nombre).GetComponent(typeof(GUITexture))).pixelInset;
-        float y0;
-        cambio4.y = (y0 = tmpY);
+        cambio4.y = tmpY;
         ((GUITexture)UnityEngine.GameObject.Find(Nombre).GetComponent(typeof(GUITexture))).pixelInset = cambio4;
         ((GUITexture)UnityEngine.GameObject.Find(Nombre).GetComponent(typeof(GUITexture))).transform.position = new Vector3((X * 0.01f), Mathf.Abs(((Y * 0.01f) - 1)), 0);
     }
