@@ -268,9 +268,9 @@ public class BotonPartida : MonoBehaviour
 					// A new spot has no shelter, so Refugio is cleared and the shelter button gets
 					// back its buildable colours and cost label. All trap states and timers are
 					// cleared too.
-					BotonRefugio.GetComponent(typeof(GUITexture)).guiTexture.color = new Color32(255,100,  0,255);
-					BotonRefugio.GetComponent(typeof(GUIText)).guiText.color = new Color32(255,200,  0,255);
-					BotonRefugio.GetComponent(typeof(GUIText)).guiText.text = "Refugio 1h - Requiere: 5 Madera, 1 cuerda";
+					(BotonRefugio.GetComponent(typeof(GUITexture)) as GUITexture).color = new Color32(255,100,  0,255);
+					(BotonRefugio.GetComponent(typeof(GUIText)) as GUIText).color = new Color32(255,200,  0,255);
+					(BotonRefugio.GetComponent(typeof(GUIText)) as GUIText).text = "Refugio 1h - Requiere: 5 Madera, 1 cuerda";
 					(v.GetComponent(typeof(z)) as z).TrampaLazo = 0;
 					(v.GetComponent(typeof(z)) as z).TrampaLazoTime = 0;	
 					(v.GetComponent(typeof(z)) as z).Trampa4 = 0;

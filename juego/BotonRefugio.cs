@@ -47,9 +47,9 @@ public class BotonRefugio : MonoBehaviour
 					(v.GetComponent(typeof(z)) as z).addItem(21,-1);
 					(v.GetComponent(typeof(z)) as z).barraAdd("Stamina",-10);
 					//Cambiar color normal
-					((transform.GetComponent(typeof(GUITexture))as GUITexture)).guiTexture.color = new Color32(100,100,100,200);
-					((transform.GetComponent(typeof(GUITexture))as GUITexture)).guiText.color = new Color32(200,200,200,200);
-					((transform.GetComponent(typeof(GUITexture))as GUITexture)).guiText.text = "YA DISPONIBLE";
+					(transform.GetComponent(typeof(GUITexture)) as GUITexture).color = new Color32(100,100,100,200);
+					(transform.GetComponent(typeof(GUIText)) as GUIText).color = new Color32(200,200,200,200);
+					(transform.GetComponent(typeof(GUIText)) as GUIText).text = "YA DISPONIBLE";
 				}else
 				{
 					(bp.GetComponent(typeof(bps)) as bps).texto_informar = "No hay suficientes materiales.";

@@ -63,12 +63,12 @@ public class bps : MonoBehaviour
             if ((terminar == 0))
             {
                 GUI.Label(new Rect(PosX(5), PosY(y0), PosX(90), PosY(45)), texto_progreso);
-                ((GUIText)barraNombre.GetComponent(typeof(GUIText))).guiText.text = texto_time;
+                ((GUIText)barraNombre.GetComponent(typeof(GUIText))).text = texto_time;
             }
             else
             {
                 GUI.Label(new Rect(PosX(5), PosY(y0), PosX(90), PosY(45)), texto_terminar);
-                ((GUIText)barraNombre.GetComponent(typeof(GUIText))).guiText.text = "Completado!";
+                ((GUIText)barraNombre.GetComponent(typeof(GUIText))).text = "Completado!";
                 // The continue button appears only once the bar has finished or a message is
                 // showing.
                 pasar = 1;
@@ -80,7 +80,7 @@ public class bps : MonoBehaviour
             Rect cambio = ((GUITexture)barraColor.GetComponent(typeof(GUITexture))).pixelInset;
             cambio.width = 0;
             ((GUITexture)barraColor.GetComponent(typeof(GUITexture))).pixelInset = cambio;
-            ((GUIText)barraNombre.GetComponent(typeof(GUIText))).guiText.text = "...";
+            ((GUIText)barraNombre.GetComponent(typeof(GUIText))).text = "...";
             pasar = 1;
             // With abrir at 0 the message is transient, so time is zeroed. Pressing continue on it
             // then advances nothing a second time.
@@ -281,7 +281,7 @@ public class bps : MonoBehaviour
                     Rect cambio = ((GUITexture)barraColor.GetComponent(typeof(GUITexture))).pixelInset;
                     cambio.width = 0;
                     ((GUITexture)barraColor.GetComponent(typeof(GUITexture))).pixelInset = cambio;
-                    ((GUIText)barraNombre.GetComponent(typeof(GUIText))).guiText.text = string.Empty;
+                    ((GUIText)barraNombre.GetComponent(typeof(GUIText))).text = string.Empty;
                     gameObject.SetActive(false);
                     if ((Siguiente1 != null))
                     {
