@@ -334,7 +334,7 @@ public class bps : MonoBehaviour
     public virtual float FontScale(float Valor)
     {
         int alto = UnityEngine.Screen.height;
-        return ((float)(((alto * Valor) / 100)));
+        return alto * Valor / 100;
     }
 
     /// <summary>
@@ -343,12 +343,12 @@ public class bps : MonoBehaviour
     public virtual int PosX(int Valor)
     {
         int ancho = UnityEngine.Screen.width;
-        return ((int)(((ancho * Valor) / 100)));
+        return ancho * Valor / 100;
     }
 
     public virtual int PosY(int Valor)
     {
         int alto = UnityEngine.Screen.height;
-        return ((int)(((alto * Valor) / 100)));
+        return alto * Valor / 100;
     }
 }

@@ -119,7 +119,7 @@ public class menu_creditos : MonoBehaviour
     public virtual float FontScale(float Valor)
     {
         int alto = UnityEngine.Screen.height;
-        return ((float)(((alto * Valor) / 100)));
+        return alto * Valor / 100;
     }
 
     /// <summary>
@@ -128,12 +128,12 @@ public class menu_creditos : MonoBehaviour
     public virtual int PosX(int Valor)
     {
         int ancho = UnityEngine.Screen.width;
-        return ((int)(((ancho * Valor) / 100)));
+        return ancho * Valor / 100;
     }
 
     public virtual int PosY(int Valor)
     {
         int alto = UnityEngine.Screen.height;
-        return ((int)(((alto * Valor) / 100)));
+        return alto * Valor / 100;
     }
 }

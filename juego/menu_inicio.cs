@@ -77,19 +77,16 @@ public class menu_inicio : MonoBehaviour
 	
 	//Función para rellenar las medidas de la letra
 	public float FontScale(float Valor)  {
-		int FontNumber = Screen.height ;
-		return FontNumber * Valor / 100 ;
+		return Screen.height * Valor / 100 ;
 	}
 	
 	//Función para rellenar las medidas del horizontal
 	public int PosX(int Valor)  {
-		int FontNumber = Screen.width ;
-		return FontNumber * Valor / 100 ;
+		return Screen.width * Valor / 100 ;
 	}
 	
 	//Función para rellenar las medidas del vertical
 	public int PosY(int Valor)  {
-		int FontNumber = Screen.height ;
-		return FontNumber * Valor / 100 ;
+		return Screen.height * Valor / 100 ;
 	}
 }

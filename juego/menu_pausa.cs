@@ -103,22 +103,19 @@ public class menu_pausa : MonoBehaviour
 	public float FontScale(float Valor)  {
 		// Returns Valor percent of the screen height. For example, 12 at 1080 px gives 129.6,
 		// which the caller truncates to 129.
-		float FontNumber = Screen.height ;
-		return FontNumber * Valor / 100 ;
+		return Screen.height * Valor / 100 ;
 	}
 	
 	//Función para rellenar las medidas del horizontal
 	public int PosX(int Valor)  {
 		// Integer percentage of the screen width, rounded down. For example, 25 at 1366 px gives
 		// 341.
-		int FontNumber = Screen.width ;
-		return FontNumber * Valor / 100 ;
+		return Screen.width * Valor / 100 ;
 	}
 	
 	//Función para rellenar las medidas del vertical
 	public int PosY(int Valor)  {
-		int FontNumber = Screen.height ;
-		return FontNumber * Valor / 100 ;
+		return Screen.height * Valor / 100 ;
 	}
 	
 	public void Main()  {

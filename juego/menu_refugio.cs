@@ -121,20 +121,17 @@ public class menu_refugio : MonoBehaviour
 	//Función para rellenar las medidas de la letra
 	public float FontScale(float Valor)  {
 		// This is float division because Valor is float. For example, 5 at 720 px gives 36.
-		int FontNumber = Screen.height ;
-		return FontNumber * Valor / 100 ;
+		return Screen.height * Valor / 100 ;
 	}
 	
 	//Función para rellenar las medidas del horizontal
 	public int PosX(int Valor)  {
-		int FontNumber = Screen.width ;
-		return FontNumber * Valor / 100 ;
+		return Screen.width * Valor / 100 ;
 	}
 	
 	//Función para rellenar las medidas del vertical
 	public int PosY(int Valor)  {
-		int FontNumber = Screen.height ;
-		return FontNumber * Valor / 100 ;
+		return Screen.height * Valor / 100 ;
 	}
 	
 	public void Main()  {

@@ -249,20 +249,17 @@ public class menu_trampa : MonoBehaviour
 	public float FontScale(float Valor)  {
 		// Scales to the screen height in the same way as the other screens, so font and layout
 		// keep their proportions at any resolution.
-		int FontNumber = Screen.height ;
-		return FontNumber * Valor / 100 ;
+		return Screen.height * Valor / 100 ;
 	}
 	
 	//Función para rellenar las medidas del horizontal
 	public int PosX(int Valor)  {
-		int FontNumber = Screen.width ;
-		return FontNumber * Valor / 100 ;
+		return Screen.width * Valor / 100 ;
 	}
 	
 	//Función para rellenar las medidas del vertical
 	public int PosY(int Valor)  {
-		int FontNumber = Screen.height ;
-		return FontNumber * Valor / 100 ;
+		return Screen.height * Valor / 100 ;
 	}
 	
 	public void Main()  {
