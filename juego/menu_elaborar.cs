@@ -55,8 +55,6 @@ public class menu_elaborar : MonoBehaviour
 		GUI.skin.button.alignment = TextAnchor.MiddleLeft;
 		GUI.skin.label.normal.textColor = new Color32(255,200,0,255);
 
-		string txt ="";
-
 		GUI.Label (new Rect(PosX(5), PosY(0), PosX(45), PosY(10)), "ELABORAR");
 		
 		GUI.skin.label.normal.textColor = new Color(255, 200, 0);
@@ -82,8 +80,6 @@ public class menu_elaborar : MonoBehaviour
 			}
 		}
 		
-		txt = "* " + ((z) v.GetComponent(typeof(z))).itemInf(27,"Nombre");
-		
 		GUI.skin.label.normal.textColor = new Color(255, 200, 0);
 		if (GUI.Button (new Rect(PosX(5), PosY(20), PosX(45), PosY(10)), "* " + ((z) v.GetComponent(typeof(z))).itemInf(27,"Nombre")))
 		{
@@ -101,8 +97,6 @@ public class menu_elaborar : MonoBehaviour
 				requiere_cant2 = 1;
 			}
 		}
-		
-		txt = "* " + ((z) v.GetComponent(typeof(z))).itemInf(28,"Nombre");
 		
 		GUI.skin.label.normal.textColor = new Color(255, 200, 0);
 		if (GUI.Button (new Rect(PosX(5), PosY(30), PosX(45), PosY(10)), "* " + ((z) v.GetComponent(typeof(z))).itemInf(28,"Nombre")))
@@ -124,8 +118,6 @@ public class menu_elaborar : MonoBehaviour
 			}
 		}
 		
-		txt = "* " + ((z) v.GetComponent(typeof(z))).itemInf(31,"Nombre");
-		
 		GUI.skin.label.normal.textColor = new Color(255, 200, 0);
 		if (GUI.Button (new Rect(PosX(5), PosY(40), PosX(45), PosY(10)), "* " + ((z) v.GetComponent(typeof(z))).itemInf(31,"Nombre")))
 		{
@@ -144,8 +136,6 @@ public class menu_elaborar : MonoBehaviour
 			}
 		}
 		
-		txt = "* " + ((z) v.GetComponent(typeof(z))).itemInf(29,"Nombre");
-		
 		GUI.skin.label.normal.textColor = new Color(255, 200, 0);
 		if (GUI.Button (new Rect(PosX(50), PosY(10), PosX(35), PosY(10)), "* " + ((z) v.GetComponent(typeof(z))).itemInf(29,"Nombre")))
 		{
@@ -163,8 +153,6 @@ public class menu_elaborar : MonoBehaviour
 				requiere_cant2 = 1;
 			}
 		}
-		
-		txt = "* " + ((z) v.GetComponent(typeof(z))).itemInf(30,"Nombre");
 		
 		GUI.skin.label.normal.textColor = new Color(255, 200, 0);
 		if (GUI.Button (new Rect(PosX(50), PosY(20), PosX(35), PosY(10)), "* " + ((z) v.GetComponent(typeof(z))).itemInf(30,"Nombre")))

@@ -60,7 +60,6 @@ public class menu_trampa : MonoBehaviour
 		GUI.skin.label.normal.textColor = new Color32(255,200,0,255); 
 		GUI.Label(new Rect(PosX(30),PosY(1),PosX(40),PosY(10)),"** PREPARAR TRAMPAS **");
 		    
-		string BoundScript = "* "+v.GetComponent<z>().itemInf(29,"Nombre");
 		GUI.skin.label.normal.textColor = new Color(255,200,0); 
 		// The caption shows the count held of item 29 followed by its name. Pressing it selects
 		// that trap and sets a fixed duration of 1 for the progress screen.
@@ -71,7 +70,6 @@ public class menu_trampa : MonoBehaviour
 			elaborar_time="Tiempo: 1 Hora";
 		}
 		
-		BoundScript = "* "+v.GetComponent<z>().itemInf(30,"Nombre");
 		GUI.skin.label.normal.textColor = new Color(255,200,0); 
 		if (GUI.Button (new Rect(PosX(30),PosY(20),PosX(45),PosY(10)), "* "+v.GetComponent<z>().getItem(30)+" - "+v.GetComponent<z>().itemInf(30,"Nombre")))  {
 			v.GetComponent<z>().PlayClipAt(v.GetComponent<z>().sMenu01);
@@ -80,7 +78,6 @@ public class menu_trampa : MonoBehaviour
 			elaborar_time="Tiempo: 1 Hora";
 		}
 			
-		BoundScript = "* "+v.GetComponent<z>().itemInf(31,"Nombre");
 		GUI.skin.label.normal.textColor = new Color(255,200,0); 
 		if (GUI.Button (new Rect(PosX(30),PosY(30),PosX(45),PosY(10)), "* "+v.GetComponent<z>().getItem(31)+" - "+v.GetComponent<z>().itemInf(31,"Nombre")))  {
 			v.GetComponent<z>().PlayClipAt(v.GetComponent<z>().sMenu01);
