@@ -61,12 +61,12 @@ public class menu_elaborar : MonoBehaviour
 		// Each recipe button resets elaborar_si to 0 first. The craft button only appears if the
 		// inventory check passes on this click, so a stale approval from an earlier item never
 		// carries over.
-		if (GUI.Button (new Rect(PosX(5), PosY(10), PosX(45), PosY(10)), "* " + ((z) v.GetComponent(typeof(z))).itemInf(26,"Nombre")))
+		if (GUI.Button (new Rect(PosX(5), PosY(10), PosX(45), PosY(10)), "* " + v.GetComponent<z>().itemInf(26,"Nombre")))
 		{
 			Cod = 26;
 			elaborar_si = 0;
 			requiere_texto = "Requiere: 2 Madera \nTiempo: 15 Min";
-			if (((z) v.GetComponent(typeof(z))).getItem(20)>=2)
+			if (v.GetComponent<z>().getItem(20)>=2)
 			{
 				elaborar_si = 1;
 				time = 0.25f;
@@ -81,12 +81,12 @@ public class menu_elaborar : MonoBehaviour
 		}
 		
 		GUI.skin.label.normal.textColor = new Color(255, 200, 0);
-		if (GUI.Button (new Rect(PosX(5), PosY(20), PosX(45), PosY(10)), "* " + ((z) v.GetComponent(typeof(z))).itemInf(27,"Nombre")))
+		if (GUI.Button (new Rect(PosX(5), PosY(20), PosX(45), PosY(10)), "* " + v.GetComponent<z>().itemInf(27,"Nombre")))
 		{
 			Cod = 27;
 			elaborar_si = 0;
 			requiere_texto = "Requiere: 2 Madera + 1 Cuerda \nTiempo: 15 Min";
-			if (((z) v.GetComponent(typeof(z))).getItem(20)>=2 && ((z) v.GetComponent(typeof(z))).getItem(21)>=1)
+			if (v.GetComponent<z>().getItem(20)>=2 && v.GetComponent<z>().getItem(21)>=1)
 			{
 				elaborar_si = 1;
 				time = 0.25f;
@@ -99,12 +99,12 @@ public class menu_elaborar : MonoBehaviour
 		}
 		
 		GUI.skin.label.normal.textColor = new Color(255, 200, 0);
-		if (GUI.Button (new Rect(PosX(5), PosY(30), PosX(45), PosY(10)), "* " + ((z) v.GetComponent(typeof(z))).itemInf(28,"Nombre")))
+		if (GUI.Button (new Rect(PosX(5), PosY(30), PosX(45), PosY(10)), "* " + v.GetComponent<z>().itemInf(28,"Nombre")))
 		{
 			Cod = 28;
 			elaborar_si = 0;
 			requiere_texto = "Requiere: 1 Madera + 1 Cuerda \nTiempo: 30 Min";
-			if (((z) v.GetComponent(typeof(z))).getItem(20)>=1 && ((z) v.GetComponent(typeof(z))).getItem(21)>=1)
+			if (v.GetComponent<z>().getItem(20)>=1 && v.GetComponent<z>().getItem(21)>=1)
 			{
 				elaborar_si = 1;
 				// time is in game hours, so 0.5 matches the "30 Min" shown in elaborar_time. 0.25
@@ -119,12 +119,12 @@ public class menu_elaborar : MonoBehaviour
 		}
 		
 		GUI.skin.label.normal.textColor = new Color(255, 200, 0);
-		if (GUI.Button (new Rect(PosX(5), PosY(40), PosX(45), PosY(10)), "* " + ((z) v.GetComponent(typeof(z))).itemInf(31,"Nombre")))
+		if (GUI.Button (new Rect(PosX(5), PosY(40), PosX(45), PosY(10)), "* " + v.GetComponent<z>().itemInf(31,"Nombre")))
 		{
 			Cod = 31;
 			elaborar_si = 0;
 			requiere_texto = "Requiere: 4 Madera + 1 Cuerda \nTiempo: 30 Min";
-			if (((z) v.GetComponent(typeof(z))).getItem(20)>=4 && ((z) v.GetComponent(typeof(z))).getItem(21)>=1)
+			if (v.GetComponent<z>().getItem(20)>=4 && v.GetComponent<z>().getItem(21)>=1)
 			{
 				elaborar_si = 1;
 				time = 0.5f;
@@ -137,12 +137,12 @@ public class menu_elaborar : MonoBehaviour
 		}
 		
 		GUI.skin.label.normal.textColor = new Color(255, 200, 0);
-		if (GUI.Button (new Rect(PosX(50), PosY(10), PosX(35), PosY(10)), "* " + ((z) v.GetComponent(typeof(z))).itemInf(29,"Nombre")))
+		if (GUI.Button (new Rect(PosX(50), PosY(10), PosX(35), PosY(10)), "* " + v.GetComponent<z>().itemInf(29,"Nombre")))
 		{
 			Cod = 29;
 			elaborar_si = 0;
 			requiere_texto = "Requiere: 4 Madera + 1 Cuerda \nTiempo: 30 Min";
-			if (((z) v.GetComponent(typeof(z))).getItem(20)>=4 && ((z) v.GetComponent(typeof(z))).getItem(21)>=1)
+			if (v.GetComponent<z>().getItem(20)>=4 && v.GetComponent<z>().getItem(21)>=1)
 			{
 				elaborar_si = 1;
 				time = 0.5f;
@@ -155,12 +155,12 @@ public class menu_elaborar : MonoBehaviour
 		}
 		
 		GUI.skin.label.normal.textColor = new Color(255, 200, 0);
-		if (GUI.Button (new Rect(PosX(50), PosY(20), PosX(35), PosY(10)), "* " + ((z) v.GetComponent(typeof(z))).itemInf(30,"Nombre")))
+		if (GUI.Button (new Rect(PosX(50), PosY(20), PosX(35), PosY(10)), "* " + v.GetComponent<z>().itemInf(30,"Nombre")))
 		{
 			Cod = 30;
 			elaborar_si = 0;
 			requiere_texto = "Requiere: 4 Madera + 1 Cuerda \nTiempo: 30 Min";
-			if (((z) v.GetComponent(typeof(z))).getItem(20)>=4 && ((z) v.GetComponent(typeof(z))).getItem(21)>=1)
+			if (v.GetComponent<z>().getItem(20)>=4 && v.GetComponent<z>().getItem(21)>=1)
 			{
 				elaborar_si = 1;
 				time = 0.5f;
