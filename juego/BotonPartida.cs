@@ -30,7 +30,7 @@ public class BotonPartida : MonoBehaviour
 	public void OnMouseDown()
 	{
 		float rnd = 0;
-		float _float = 0;
+		float rndAgua = 0;
 		int rnd2 = 0;
 		int rnd4 = 0;
 		string aleatorio="";	
@@ -252,12 +252,12 @@ public class BotonPartida : MonoBehaviour
 					// The int overload of Random.Range excludes the upper bound: rnd is 2, 3 or 4
 					// hours, stored as a float. The same value sets cost, distance and duration.
 					rnd = Random.Range(2,5);
-					_float = Random.Range(0,1f);
+					rndAgua = Random.Range(0,1f);
 					// rnd4 is 2 or 3 ropes (item 21).
 					rnd4 = Random.Range(2,4);
 					aleatorio = "Has llegado a otro lugar en el bosque.\nHas encontrado "+rnd4+" CUERDAS";		
 					// Each new spot has about a 20% chance of water.
-					if(_float >= 0 && _float <= 0.2f)
+					if(rndAgua >= 0 && rndAgua <= 0.2f)
 					{
 						(v.GetComponent(typeof(z)) as z).ambAgua = 1;
 					}else
