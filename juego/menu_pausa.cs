@@ -117,7 +117,4 @@ public class menu_pausa : MonoBehaviour
 	public int PosY(int Valor)  {
 		return Screen.height * Valor / 100 ;
 	}
-	
-	public void Main()  {
-	}	
 }

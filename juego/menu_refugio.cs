@@ -134,7 +134,4 @@ public class menu_refugio : MonoBehaviour
 		return Screen.height * Valor / 100 ;
 	}
 	
-	public void Main()  {
-	}
-	
 }

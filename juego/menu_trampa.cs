@@ -259,7 +259,4 @@ public class menu_trampa : MonoBehaviour
 		return Screen.height * Valor / 100 ;
 	}
 	
-	public void Main()  {
-	}
-	
 }
