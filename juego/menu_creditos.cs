@@ -24,8 +24,7 @@ public class menu_creditos : MonoBehaviour
         GUI.skin.label.normal.textColor = new Color32(255, 200, 0, 255);
         GUI.skin.label.alignment = TextAnchor.UpperLeft;
         int y0 = 10;
-        string txtObjetivo = string.Empty;
-        txtObjetivo = "***SURVIVAL WAY (2016)****\n\n";
+        string txtObjetivo = "***SURVIVAL WAY (2016)****\n\n";
         txtObjetivo += "Desarrollado por:\nMARTIN ROJAS VEGA\n";
         txtObjetivo += "PAIS - CIUDAD (REGION)\n";
         txtObjetivo += "Contacto: contacto@autor.example\n";
