@@ -14,7 +14,7 @@ public class Share : MonoBehaviour
     // Use this for initialization
     private void Start()
     {
-        //初始化 JavaClass, once for every Share
+        //初始化 JavaClass, once, shared by every Share
         if (sharePluginClass == null)
             sharePluginClass = new AndroidJavaClass("com.ari.tool.UnityAndroidTool");
 
